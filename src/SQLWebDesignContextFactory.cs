@@ -24,7 +24,7 @@ public class SQLWebDesignContextFactory : IDesignTimeDbContextFactory<DbContextB
         var connectionString = Environment.GetEnvironmentVariable("DESIGN_TIME_CONNECTION_STRING");
         var migrationAssembly = "TEMS.Forms.SQL.Persistence";
 
-        connectionString =
+        connectionString ??=
             "Server=203.0.113.10,1433;Database=LANBERODemo;User Id=demo_data;Password=<PASSWORD>;TrustServerCertificate=True";
 
         // Migrations are generated into and read from the named assembly, not the one holding the

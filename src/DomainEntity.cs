@@ -1,0 +1,5 @@
+namespace LANBERO.Domain.Common;
+
+public abstract class DomainEntity
+{
+}
